@@ -40,6 +40,15 @@ public class SetController : MonoBehaviour
         inputTextBox.gameObject.SetActive(false);
     }
 
+    public void OnSelectSet()
+    {
+        a.s.Play(SOUNDS.click);
+        g.setId = setNo;
+        DataStorage.SetSelectedSetId(setNo);
+        currentSetText.text = DataStorage.GetSatName(setNo);
+        customPanel.GetComponent<AddNewLevel>().CreateLevels(setNo);
+    }
+
     /// <summary>
     /// Deletes set setNo by shifting every later set down one slot: its name, each level's fields
     /// and its level count. It then clears the duplicated last slot.
@@ -79,8 +88,8 @@ public class SetController : MonoBehaviour
             DataStorage.DeleteCustomLevelDoubleBubbles(j, totalSets);
             DataStorage.DeleteCustomLevelDoubleRemTime(j, totalSets);
             DataStorage.DeleteCustomLevelDoubleTapTime(j, totalSets);
-            DataStorage.DeleteSatName(j);
         }
+        DataStorage.DeleteSatName(totalSets);
         // Zeroing the level count and decrementing the total drops the last slot from the list.
         DataStorage.SetCustomLevelId(0, totalSets);
         DataStorage.SetTotalSets((DataStorage.GetTotalSets() - 1));
