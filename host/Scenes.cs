@@ -74,6 +74,14 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>
+	/// Puts texts into the popup or panel that shows them.
+	/// </summary>
+	static void Into(GameObject panel, params Component[] parts)
+	{
+		foreach (Component part in parts) part.transform.SetParent(panel.transform, false);
+	}
+
 	static void MainMenu()
 	{
 		GameObject game = Obj("Game");
@@ -120,6 +128,7 @@ public static class Scenes
 		board.achievements_std3star_value = 100;
 		board.settingPanel = setting.gameObject;
 		Fill(board);
+		Into(board.signoutPanel, board.signOutText);
 
 		Fill(Add<TryProVersion>("TryProVersion", null, false));
 		Add<GeneralSharing>("GeneralSharing");
@@ -143,6 +152,7 @@ public static class Scenes
 		data.isDoubleScreen = Add<Toggle>("isDoubleScreen", data.transform);
 		data.isDoubleScreen.onValueChanged.AddListener(on => data.OnToggleValueChanged());
 		Fill(data);
+		Into(data.instrcutionPanel, data.instructionText);
 		data.doubleObjects = new[] { Obj("DoubleBubbles", data.transform), Obj("DoubleRememberTime", data.transform), Obj("DoubleTapTime", data.transform) };
 		foreach (GameObject o in data.doubleObjects) o.AddComponent<Image>();
 		data.doubleObjectTexts = new[] { data.text_doubleScreenBubbles.gameObject, data.text_double_timeToRememberSec.gameObject, data.text_double_timeToTapSec.gameObject };
@@ -241,6 +251,8 @@ public static class Scenes
 		play.stars = Objs("PopStar", 3, false);
 		play.adHandler = Add<MonkeyBubbleAdmobHandler>("AdHandler");
 		Fill(play);
+		Into(play.oPopOver, play.tPopOver);
+		Into(play.instructionPanel, play.instructionText);
 	}
 
 	static void Menu7()
@@ -268,6 +280,11 @@ public static class Scenes
 		play.playButton = Add<Button>("playButton");
 		play.obNext = Obj("obNext", null, false);
 		Fill(play);
+		Into(play.oError, play.tError);
+		Into(play.oPopGood, play.tPopGood, play.tPopGoodPoints);
+		Into(play.oSuccess, play.oSuccess_text);
+		Into(play.obNext, play.tbNext);
+		Into(play.instrctionPanel, play.instrctionText);
 	}
 
 	static void ChooseMode()
