@@ -53,6 +53,9 @@ public class ChooseMode : MonoBehaviour
 		g.round = g.roundT;
 		g.mode = g.modeT;
 		g.level = g.levelT;
+		// The standard level number, less the one Sc_Play.Start adds: rounds start after levels 0, 25
+		// and 58, with round + 2 levels a mode.
+		g.currentStdLevel = new int[] { 0, 25, 58 }[g.round - 1] + (g.mode - 1) * (g.round + 2) + g.level - 1;
 		// Packs the choice into digits, e.g. round 2, mode 1, level 5 gives 215.
 		int j = g.round * 100 + g.mode * 10 + g.level;
 		if (j == 215)
