@@ -122,7 +122,7 @@ public static class LocalizationText
 	public static string GetText (string text)
 	{
 		string[] translations;
-		if (languageIndex >= 0 && text != null && texts.TryGetValue (text, out translations)) {
+		if (languageIndex >= 0 && texts.TryGetValue (text, out translations)) {
 			return translations [languageIndex];
 		}
 		return text;

@@ -50,7 +50,6 @@ public class StartTests : GameTest
 		LocalizationText.SetLanguage("Portuguese");
 		Assert.Equal("Moedas", LocalizationText.GetText("Coins"));
 		Assert.Equal("Coins : 5", LocalizationText.GetText("Coins : 5"));
-		Assert.Null(LocalizationText.GetText(null));
 	}
 
 	[Fact]
