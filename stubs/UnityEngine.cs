@@ -145,11 +145,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Behaviour : Component
-	{
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool awoken, started, isEnabled;
 
@@ -263,7 +259,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioSource : Behaviour
+	public class AudioSource : Component
 	{
 		public AudioClip clip;
 		public float spatialBlend;
@@ -297,11 +293,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 
@@ -311,7 +303,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
