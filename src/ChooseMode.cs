@@ -50,6 +50,7 @@ public class ChooseMode : MonoBehaviour
 	{
 		a.s.Play(SOUNDS.click);
 		g.testing = true;
+		DataStorage.SetIsCustomLevel(0);
 		g.round = g.roundT;
 		g.mode = g.modeT;
 		g.level = g.levelT;

@@ -78,8 +78,7 @@ public class CustomLevelData : MonoBehaviour {
 		if (DataStorage.isCustomInstrctionEnabled ()) {
 			instrctionCounter = 0;
 			// Setting the time scale to zero pauses time-driven play while the instruction pages
-			// are open. The last page sets it back to 1, so the panel must be stepped through to
-			// the end.
+			// are open. The last page, or the ok after closing them, sets it back to 1.
 			Time.timeScale = 0;
 			EnableInstrctionPanel ();
 		}
@@ -265,6 +264,7 @@ public class CustomLevelData : MonoBehaviour {
 
 	public void OnCustomLevelEnableOk(){
 		instrcutionPanel.SetActive (false);
+		Time.timeScale=1;
 	}
 	public void OnCustomLevelConfirmNo(){
 		levelConfirmPanel.SetActive (false);

@@ -72,6 +72,8 @@ public class SetController : MonoBehaviour
             }
             int value = i + 1;
             DataStorage.SetCustomLevelId((DataStorage.GetCustomLevelId(value)),i);
+            DataStorage.SetCustomLevelBubbles(DataStorage.GetCustomLevelId(i) + 1, i, 0);
+            DataStorage.SetLastPlayerdLevel(i, DataStorage.GetLastPlayerdLevel(i + 1));
         }
         DeleteLastSet();
     }

@@ -142,6 +142,7 @@ public class a : MonoBehaviour {
         OnM = b_ ? 1 : 0;
         PlayerPrefs.SetInt(musicKey, OnM);
         SetMusicVolume();
+        SetSoundVolume();
 	}
 
 	public void SwitchSound (bool b_) {

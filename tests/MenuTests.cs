@@ -74,6 +74,7 @@ public class MenuTests : GameTest
 		Run("click SettingPanel OnMusic");
 		Assert.Equal("music-on", Icon("iMusic"));
 		Assert.Equal(1f, Volume(SOUNDS.menuMusic));
+		Assert.Equal(0f, Volume(SOUNDS.click));
 	}
 
 	[Fact]
@@ -155,6 +156,13 @@ public class MenuTests : GameTest
 		Assert.Equal(1f, Time.timeScale);
 		Edit("OnSaveLevelData");
 		Run("click CustomPanel OnAddLevel");
+		Assert.False(Find("instrcutionPanel").activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		Edit("OnSaveLevelData");
+		DataStorage.SetCustomInstrctionEnabled(true);
+		Run("click CustomPanel OnAddLevel");
+		Assert.Equal(0f, Time.timeScale);
+		Edit("OnCustomLevelClose", "OnCustomLevelConfirmYes", "OnCustomLevelEnableOk");
 		Assert.False(Find("instrcutionPanel").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 	}
@@ -261,16 +269,22 @@ public class MenuTests : GameTest
 		AddLevel();
 		Run("click CustomPanel OnAddSet");
 		Rename(1, "B");
+		AddLevel();
+		AddLevel();
+		AddLevel();
 		Run("click CustomPanel OnAddSet");
 		Rename(2, "C");
 		AddLevel("OnnoOfBubblesUp");
 		AddLevel("OntimeToTapSecUp");
+		DataStorage.SetLastPlayerdLevel(3, 2);
 		Run("click SetRow(Clone)#1 ResetSet");
 		Assert.Equal(new[] { "A", "C" }, Shown("SetName"));
 		Assert.Equal(2, DataStorage.GetTotalSets());
 		Assert.Equal(2, DataStorage.GetCustomLevelId(2));
 		Assert.Equal(3, DataStorage.GetCustomLevelBubbles(1, 2));
 		Assert.Equal(3, DataStorage.GetCustomLevelTapTime(2, 2));
+		Assert.Equal(0, DataStorage.GetCustomLevelBubbles(3, 2));
+		Assert.Equal(2, DataStorage.GetLastPlayerdLevel(2));
 		Assert.Equal(0, DataStorage.GetCustomLevelId(3));
 		Assert.False(PlayerPrefs.HasKey("SetName3"));
 		Assert.Equal(1, DataStorage.GetCustomLevelId(1));

@@ -223,6 +223,7 @@ public class StandardTests : GameTest
 	public void TestPlayLeavesSavedProgressAlone()
 	{
 		SkipInstructions();
+		DataStorage.SetIsCustomLevel(1);
 		byte[] saved = File.ReadAllBytes(Path.Combine(folder, "options.sav"));
 		Run("scene ChooseMode", "click ChooseMode OnChooseRound 2", "click ChooseMode OnChooseMode 3", "click ChooseMode OnChooseLevel 3", "click ChooseMode OnStart", "wait 0.1");
 		Assert.Equal("Sc_Play", Application.loadedLevelName);
