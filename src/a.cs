@@ -141,8 +141,7 @@ public class a : MonoBehaviour {
         // The 0/1 value both persists and scales the volume directly.
         OnM = b_ ? 1 : 0;
         PlayerPrefs.SetInt(musicKey, OnM);
-        SetMusicVolume();
-        SetSoundVolume();
+        SetAllVolume();
 	}
 
 	public void SwitchSound (bool b_) {
