@@ -92,6 +92,7 @@ public class SetController : MonoBehaviour
             DataStorage.DeleteCustomLevelDoubleTapTime(j, totalSets);
         }
         DataStorage.DeleteSatName(totalSets);
+        DataStorage.SetLastPlayerdLevel(totalSets, 1);
         // Zeroing the level count and decrementing the total drops the last slot from the list.
         DataStorage.SetCustomLevelId(0, totalSets);
         DataStorage.SetTotalSets((DataStorage.GetTotalSets() - 1));

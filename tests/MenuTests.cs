@@ -287,6 +287,7 @@ public class MenuTests : GameTest
 		Assert.Equal(2, DataStorage.GetLastPlayerdLevel(2));
 		Assert.Equal(0, DataStorage.GetCustomLevelId(3));
 		Assert.False(PlayerPrefs.HasKey("SetName3"));
+		Assert.Equal(1, DataStorage.GetLastPlayerdLevel(3));
 		Assert.Equal(1, DataStorage.GetCustomLevelId(1));
 	}
 
