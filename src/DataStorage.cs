@@ -14,8 +14,7 @@ public static class DataStorage
 
 		/// <summary>
 		/// Per-set keys append the set id as decimal text, so set 4 reads "CustomLevel4". The
-		/// custom-level keys below append the level number and then the set id with no separator,
-		/// so level 3 of set 2 is "CustomLevelBubbles32".
+		/// custom-level keys below are built by CustomLevelKey.
 		/// </summary>
 		static string CustomLevelId = "CustomLevel";
 		static string IsCustomLevelDouble = "isCustomLevelDouble";
@@ -142,14 +141,25 @@ public static class DataStorage
 			PlayerPrefs.SetInt (CustomLevelId + setId, customId);
 	}
 
+	/// <summary>
+	/// Appends the level number and then the set id, so level 3 of set 2 is
+	/// "CustomLevelBubbles32". From set 10 on a "_" parts the two, so level 1 of set 12
+	/// ("1_12") and level 11 of set 2 ("112") keep their own keys, and sets 1 to 9
+	/// keep the keys they were saved under.
+	/// </summary>
+	static string CustomLevelKey (string key, int customLevelNo, int setId)
+	{
+			return key + customLevelNo + (setId < 10 ? "" : "_") + setId;
+	}
+
 	public static void DeleteIsCustomLevelDouble (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (IsCustomLevelDouble + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (IsCustomLevelDouble, customLevelNo, setId));
 	}
 		
 	public static int GetIsCustomLevelDouble (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (IsCustomLevelDouble + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (IsCustomLevelDouble, customLevelNo, setId), 0);
 	}
 
 	/// <summary>
@@ -158,22 +168,22 @@ public static class DataStorage
 	/// </summary>
 	public static void SetIsCustomLevelDouble (int customLevelNo, int isLevelDouble, int setId)
 	{
-			PlayerPrefs.SetInt (IsCustomLevelDouble + customLevelNo + setId, isLevelDouble);
+			PlayerPrefs.SetInt (CustomLevelKey (IsCustomLevelDouble, customLevelNo, setId), isLevelDouble);
 	}
 
 	public static void DeleteCustomLevelBubbles (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (CustomLevelBubbles + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (CustomLevelBubbles, customLevelNo, setId));
 	}
 
 	public static int GetCustomLevelBubbles (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (CustomLevelBubbles + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (CustomLevelBubbles, customLevelNo, setId), 0);
 	}
 
 	public static void SetCustomLevelBubbles (int customLevelNo, int setId, int noOfBubbles)
 	{
-			PlayerPrefs.SetInt (CustomLevelBubbles + customLevelNo + setId, noOfBubbles);
+			PlayerPrefs.SetInt (CustomLevelKey (CustomLevelBubbles, customLevelNo, setId), noOfBubbles);
 	}
 
 	/// <summary>
@@ -182,82 +192,82 @@ public static class DataStorage
 	/// </summary>
 	public static bool HasKeyCustomLevelBubbles (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.HasKey (CustomLevelBubbles + customLevelNo + setId);
+			return PlayerPrefs.HasKey (CustomLevelKey (CustomLevelBubbles, customLevelNo, setId));
 	}
 
 	public static void DeleteCustomLevelRemTime (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (CustomLevelRemTime + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (CustomLevelRemTime, customLevelNo, setId));
 	}
 
 	public static int GetCustomLevelRemTime (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (CustomLevelRemTime + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (CustomLevelRemTime, customLevelNo, setId), 0);
 	}
 		
 	public static void SetCustomLevelRemTime (int customLevelNo, int setId, int remTime)
 	{
-			PlayerPrefs.SetInt (CustomLevelRemTime + customLevelNo + setId, remTime);
+			PlayerPrefs.SetInt (CustomLevelKey (CustomLevelRemTime, customLevelNo, setId), remTime);
 	}
 
 	public static void DeleteCustomLevelDoubleTapTime (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (CustomLevelDoubleTpTime + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (CustomLevelDoubleTpTime, customLevelNo, setId));
 	}
 
 	public static int GetCustomLevelDoubleTapTime (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (CustomLevelDoubleTpTime + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (CustomLevelDoubleTpTime, customLevelNo, setId), 0);
 	}
 
 	public static void SetCustomLevelDoubleTapTime (int customLevelNo, int setId, int tapTime)
 	{
-			PlayerPrefs.SetInt (CustomLevelDoubleTpTime + customLevelNo + setId, tapTime);
+			PlayerPrefs.SetInt (CustomLevelKey (CustomLevelDoubleTpTime, customLevelNo, setId), tapTime);
 	}
 
 	public static void DeleteCustomLevelDoubleBubbles (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (CustomLevelDoubleBubbles + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (CustomLevelDoubleBubbles, customLevelNo, setId));
 	}
 
 	public static int GetCustomLevelDoubleBubbles (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (CustomLevelDoubleBubbles + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (CustomLevelDoubleBubbles, customLevelNo, setId), 0);
 	}
 
 	public static void SetCustomLevelDoubleBubbles (int customLevelNo, int setId, int noOfBubbles)
 	{
-			PlayerPrefs.SetInt (CustomLevelDoubleBubbles + customLevelNo + setId, noOfBubbles);
+			PlayerPrefs.SetInt (CustomLevelKey (CustomLevelDoubleBubbles, customLevelNo, setId), noOfBubbles);
 	}
 
 	public static void DeleteCustomLevelDoubleRemTime (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (CustomLevelDoubleRemTime + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (CustomLevelDoubleRemTime, customLevelNo, setId));
 	}
 
 	public static int GetCustomLevelDoubleRemTime (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (CustomLevelDoubleRemTime + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (CustomLevelDoubleRemTime, customLevelNo, setId), 0);
 	}
 		
 	public static void SetCustomLevelDoubleRemTime (int customLevelNo, int setId, int remTime)
 	{
-			PlayerPrefs.SetInt (CustomLevelDoubleRemTime + customLevelNo + setId, remTime);
+			PlayerPrefs.SetInt (CustomLevelKey (CustomLevelDoubleRemTime, customLevelNo, setId), remTime);
 	}
 
 	public static void DeleteCustomLevelTapTime (int customLevelNo, int setId)
 	{
-			PlayerPrefs.DeleteKey (CustomLevelTpTime + customLevelNo + setId);
+			PlayerPrefs.DeleteKey (CustomLevelKey (CustomLevelTpTime, customLevelNo, setId));
 	}
 
 	public static int GetCustomLevelTapTime (int customLevelNo, int setId)
 	{
-			return PlayerPrefs.GetInt (CustomLevelTpTime + customLevelNo + setId, 0);
+			return PlayerPrefs.GetInt (CustomLevelKey (CustomLevelTpTime, customLevelNo, setId), 0);
 	}
 
 	public static void SetCustomLevelTapTime (int customLevelNo, int setId, int tapTime)
 	{
-			PlayerPrefs.SetInt (CustomLevelTpTime + customLevelNo + setId, tapTime);
+			PlayerPrefs.SetInt (CustomLevelKey (CustomLevelTpTime, customLevelNo, setId), tapTime);
 	}
 
 	//	Get and set custom data set value

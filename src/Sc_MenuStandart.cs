@@ -56,6 +56,7 @@ public class Sc_MenuStandart : MonoBehaviour
 		v0 = trPanelBalls.anchoredPosition;
 
 		state = 1000;
+		t0 = Time.time;
 
 		SetShitftCount();
 		v1 = new Vector2(-shiftCount*stepI, 0);

@@ -345,7 +345,7 @@ public class Sc_Play : MonoBehaviour {
 			case 2000:
                 // Keeps the index inside the three entries of firstLevelBubbles before it is used
                 // for array access below.
-                level1InsCounter = Mathf.Clamp(level1InsCounter, 0, 3);
+                level1InsCounter = Mathf.Clamp(level1InsCounter, 0, 2);
                 if(g.currentStdLevel == 1 && DataStorage.EnableFirstLevelInstruction() && enableLevel1inst && DataStorage.GetIsCustomLevel() == 0)
                 {
                     for (int i = 0; i < firstLevelBubbles.Length; i++)
@@ -425,9 +425,7 @@ public class Sc_Play : MonoBehaviour {
 					cs[1].gameObject.SetActive(false);
 					cs[0].gameObject.SetActive(true);
 					if (DataStorage.GetIsCustomLevel () == 1) {
-						// The first set's tap timer also uses customLevelWaitTime, while state
-						// 1000 and Success use customLevelTapTime.
-						t0 = Time.time + g.s.DT[g.round] * g.T0 * g.customLevelWaitTime;
+						t0 = Time.time + g.s.DT[g.round] * g.T0 * g.customLevelTapTime;
 					} else {
 						t0 = Time.time + g.s.DT[g.round]*g.T0*(g.level+2);
 					}

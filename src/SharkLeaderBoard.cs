@@ -93,10 +93,11 @@ public class SharkLeaderBoard :MonoBehaviour{
             CheckAuthenticated();
         }
     }
-    public void CheckAuthenticated()
+    public void CheckAuthenticated(System.Action onAuthenticated = null)
     {
         // The callback runs later. On success every locally stored total is pushed again,
-        // achievements before leaderboards, so play done while signed out reaches the platform.
+        // achievements before leaderboards, so play done while signed out reaches the platform,
+        // and then onAuthenticated runs.
         Social.localUser.Authenticate((bool success) => {
             this.mWaitingForAuth = false;
             this.mStatusText=success ? "Successfully authenticated" : "Authentication failed.";
@@ -105,7 +106,10 @@ public class SharkLeaderBoard :MonoBehaviour{
                 Debug.Log("login success");
                 SubmitAchievementsData();
                 SubmitLeaderBoardData();
-
+                if (onAuthenticated != null)
+                {
+                    onAuthenticated();
+                }
             }
             else
             {
@@ -119,16 +123,14 @@ public class SharkLeaderBoard :MonoBehaviour{
     public void ShowLeaderBoard()
     {
        
-            CheckAuthenticated();
-            Social.ShowLeaderboardUI();
+            CheckAuthenticated(Social.ShowLeaderboardUI);
         
 
     }
 
     public void ShowAchievements()
     {
-        CheckAuthenticated();
-        Social.ShowAchievementsUI();
+        CheckAuthenticated(Social.ShowAchievementsUI);
         
     }
 

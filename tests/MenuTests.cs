@@ -140,6 +140,11 @@ public class MenuTests : GameTest
 		Run("click LevelRow(Clone)#0 OnDelete");
 		Assert.Empty(Shown("LevelNumber"));
 		Assert.Equal(0, DataStorage.GetCustomLevelId(1));
+		for (int i = 0; i < 11; i++) AddLevel();
+		for (int i = 1; i < 11; i++) Run("click CustomPanel OnAddSet");
+		AddLevel("OnnoOfBubblesUp");
+		Assert.Equal(2, DataStorage.GetCustomLevelBubbles(11, 1));
+		Assert.Equal(3, DataStorage.GetCustomLevelBubbles(1, 11));
 	}
 
 	[Fact]
