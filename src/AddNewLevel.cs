@@ -40,7 +40,7 @@ public class AddNewLevel : MonoBehaviour
 			GameObject go = Instantiate(oSetRow);
 			SetController setController = go.GetComponent<SetController>();
 			setController.setNo = j;
-			setController.customPanel = base.gameObject;
+			setController.customPanel = gameObject;
 			setController.currentSetText = currentSetText;
 			// The copy's OnEnable ran before setNo was set, so the name is shown here.
 			setController.setNameTextMesh.text = DataStorage.GetSatName(j);
@@ -70,7 +70,7 @@ public class AddNewLevel : MonoBehaviour
 			customLevel.doubleTapTime = DataStorage.GetCustomLevelDoubleTapTime(j, setId);
 			customLevel.setId = setId;
 			customLevel.customLevelPanel = customLevelPanel;
-			customLevel.customPanel = base.gameObject;
+			customLevel.customPanel = gameObject;
 			customLevel.addNewLevels = this;
 			// The row's first child is its number.
 			go.transform.GetChild(0).GetComponent<Text>().text = j.ToString();
@@ -83,7 +83,7 @@ public class AddNewLevel : MonoBehaviour
 		a.s.Play(SOUNDS.click);
 		// A new level, not the one last edited.
 		g.isEditLevel = false;
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 		customLevelPanel.SetActive(true);
 	}
 
@@ -94,8 +94,8 @@ public class AddNewLevel : MonoBehaviour
 		g.setId = DataStorage.GetTotalSets();
 		DataStorage.SetSelectedSetId(g.setId);
 		// Toggling the panel off and on reruns OnEnable so the rows reload.
-		base.gameObject.SetActive(false);
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(false);
+		gameObject.SetActive(true);
 	}
 
 	public void OnPlay()

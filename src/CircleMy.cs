@@ -67,7 +67,7 @@ public class CircleMy : MonoBehaviour
 		switch (state)
 		{
 		case 0:
-			flyP0 = new Vector2(base.transform.localPosition.x, base.transform.localPosition.y);
+			flyP0 = new Vector2(transform.localPosition.x, transform.localPosition.y);
 			state = 1000;
 			break;
 		// Modes 1 and 4 have no case here, so those bubbles stay still.
@@ -116,7 +116,7 @@ public class CircleMy : MonoBehaviour
 		rotW = 360 * rotTurns / (g.level + 2);
 		if (UnityEngine.Random.value > 0.5f)
 		{
-			rotW = 0f - rotW;
+			rotW = -rotW;
 		}
 		if (cs.AnimBlock)
 		{
@@ -146,11 +146,11 @@ public class CircleMy : MonoBehaviour
 	{
 		// Undoes spin and drift, so the hidden bubble sits back at the place where it first
 		// appeared.
-		base.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+		transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 		oButton.SetActive(true);
 		tNum.gameObject.SetActive(false);
 		rb.velocity = new Vector2(0f, 0f);
-		base.transform.localPosition = new Vector3(flyP0.x, flyP0.y, 0f);
+		transform.localPosition = new Vector3(flyP0.x, flyP0.y, 0f);
 		state = 2000;
 	}
 
@@ -220,7 +220,7 @@ public class CircleMy : MonoBehaviour
 
 	public void Rotate()
 	{
-		base.transform.Rotate(0f, 0f, rotW * Time.deltaTime);
+		transform.Rotate(0f, 0f, rotW * Time.deltaTime);
 	}
 
 	public void Fly()
@@ -229,7 +229,7 @@ public class CircleMy : MonoBehaviour
 		{
 		case 0:
 			debF += 1f;
-			flyP0 = new Vector2(base.transform.localPosition.x, base.transform.localPosition.y);
+			flyP0 = new Vector2(transform.localPosition.x, transform.localPosition.y);
 			flyState = 1;
 			flyT = Time.time + 0.5f;
 			break;
@@ -252,25 +252,25 @@ public class CircleMy : MonoBehaviour
 			}
 			// Reflects only when moving outward, so a bubble already past the edge is not flipped
 			// back and forth every frame.
-			if (base.transform.localPosition.x < 0f - g.sq.x && rb.velocity.x < 0f)
+			if (transform.localPosition.x < -g.sq.x && rb.velocity.x < 0f)
 			{
-				rb.velocity = new Vector2(0f - rb.velocity.x, rb.velocity.y);
+				rb.velocity = new Vector2(-rb.velocity.x, rb.velocity.y);
 			}
-			if (base.transform.localPosition.x > g.sq.x && rb.velocity.x > 0f)
+			if (transform.localPosition.x > g.sq.x && rb.velocity.x > 0f)
 			{
-				rb.velocity = new Vector2(0f - rb.velocity.x, rb.velocity.y);
+				rb.velocity = new Vector2(-rb.velocity.x, rb.velocity.y);
 			}
-			if (base.transform.localPosition.y < 0f - g.sq.y && rb.velocity.y < 0f)
+			if (transform.localPosition.y < -g.sq.y && rb.velocity.y < 0f)
 			{
-				rb.velocity = new Vector2(rb.velocity.x, 0f - rb.velocity.y);
+				rb.velocity = new Vector2(rb.velocity.x, -rb.velocity.y);
 			}
-			if (base.transform.localPosition.y > g.sq.y && rb.velocity.y > 0f)
+			if (transform.localPosition.y > g.sq.y && rb.velocity.y > 0f)
 			{
-				rb.velocity = new Vector2(rb.velocity.x, 0f - rb.velocity.y);
+				rb.velocity = new Vector2(rb.velocity.x, -rb.velocity.y);
 			}
 			// With under 1.5 s left, it steers home: velocity equals distance divided by the time
 			// remaining, so the bubble arrives as the time runs out.
-			if ((double)GetTime() < 1.5)
+			if (GetTime() < 1.5f)
 			{
 				flyState = 3;
 			}
@@ -278,7 +278,7 @@ public class CircleMy : MonoBehaviour
 		case 3:
 		{
 			float time = GetTime();
-			rb.velocity = new Vector2((flyP0.x - base.transform.localPosition.x) / time, (flyP0.y - base.transform.localPosition.y) / time);
+			rb.velocity = new Vector2((flyP0.x - transform.localPosition.x) / time, (flyP0.y - transform.localPosition.y) / time);
 			break;
 		}
 		}

@@ -19,7 +19,7 @@ public class QuadMy : MonoBehaviour
 
 	public void ToStart()
 	{
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		oButton.SetActive(false);
 		Sc_Play.s.isProrityTaped = false;
 	}
@@ -30,13 +30,13 @@ public class QuadMy : MonoBehaviour
 		// 5 s and 10 s.
 		prize = UnityEngine.Random.Range(1, 5);
 		im.overrideSprite = txr[prize - 1];
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		oButton.SetActive(false);
 	}
 
 	public void ToSleep()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	public void PushOn()

@@ -619,8 +619,7 @@ public class Sc_Play7 : MonoBehaviour
         playButton.interactable = true;
         int _point70 = 0;
         int _point71 = 0;
-        int _coin7 = 0;
-        _coin7 = g.s.coins7[g.level7];
+        int _coin7 = g.s.coins7[g.level7];
 
         // Perfect needs at least half the guess time left. For a 7+3 double set, t1 starts at 10,
         // so 5 s or more counts as perfect.

@@ -35,7 +35,7 @@ public class ScrollList_Script : MonoBehaviour
             // j is the 1-based row, so subtracting height * j from the top edge gives the item's
             // bottom edge.
             if (i % columnCount == 0) j++;
-            GameObject newItem = Instantiate(itemPrefab) as GameObject;
+            GameObject newItem = Instantiate(itemPrefab);
             newItem.name = gameObject.name + " item at (" + i + "," + j + ")";
             newItem.transform.SetParent(gameObject.transform, false);
             RectTransform rectTransform = newItem.GetComponent<RectTransform>();

@@ -70,8 +70,7 @@ public class SetController : MonoBehaviour
                 DataStorage.SetCustomLevelDoubleTapTime(j, i, DataStorage.GetCustomLevelDoubleTapTime(j, i + 1));
 
             }
-            int value = i + 1;
-            DataStorage.SetCustomLevelId((DataStorage.GetCustomLevelId(value)),i);
+            DataStorage.SetCustomLevelId(DataStorage.GetCustomLevelId(i + 1), i);
             DataStorage.SetCustomLevelBubbles(DataStorage.GetCustomLevelId(i) + 1, i, 0);
             DataStorage.SetLastPlayerdLevel(i, DataStorage.GetLastPlayerdLevel(i + 1));
         }
@@ -95,7 +94,7 @@ public class SetController : MonoBehaviour
         DataStorage.SetLastPlayerdLevel(totalSets, 1);
         // Zeroing the level count and decrementing the total drops the last slot from the list.
         DataStorage.SetCustomLevelId(0, totalSets);
-        DataStorage.SetTotalSets((DataStorage.GetTotalSets() - 1));
+        DataStorage.SetTotalSets(DataStorage.GetTotalSets() - 1);
         // Toggling the panel off and on reruns its OnEnable handlers so the rows reload.
         customPanel.SetActive(false);
         customPanel.SetActive(true);
