@@ -58,12 +58,12 @@ public class ChooseMode : MonoBehaviour
 		// and 58, with round + 2 levels a mode.
 		g.currentStdLevel = new int[] { 0, 25, 58 }[g.round - 1] + (g.mode - 1) * (g.round + 2) + g.level - 1;
 		// Packs the choice into digits, e.g. round 2, mode 1, level 5 gives 215.
-		int j = g.round * 100 + g.mode * 10 + g.level;
-		if (j == 215)
+		int choice = g.round * 100 + g.mode * 10 + g.level;
+		if (choice == 215)
 		{
 			g.quad = 0;
 		}
-		else if (j > 215)
+		else if (choice > 215)
 		{
 			g.quad = UnityEngine.Random.Range(0, 6);
 		}

@@ -60,22 +60,21 @@ public class CircleSet : MonoBehaviour
 		{
 			cnum = level_ + 2;
 		}
-		// Random sprite offset from 0 to 5; (j + num) % 6 gives neighbouring numbers different
-		// sprites.
-		int num = UnityEngine.Random.Range(0, 6);
+		// Random sprite offset from 0 to 5; (j + spriteOffset) % 6 gives neighbouring numbers
+		// different sprites.
+		int spriteOffset = UnityEngine.Random.Range(0, 6);
 		// Clears up to 7 bubbles left from the last round, so cnum must never exceed 7.
 		for (int i = 0; i < 7; i++)
 		{
 			if (cir[i] != null)
 			{
-				UnityEngine.Object.Destroy(cir[i].gameObject);
+				Destroy(cir[i].gameObject);
 			}
 		}
 		for (int j = 0; j < cnum; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(oCircle);
-			cir[j] = gameObject.GetComponent<CircleMy>();
-			cir[j].Init(this, j, (j + num) % 6);
+			cir[j] = Instantiate(oCircle).GetComponent<CircleMy>();
+			cir[j].Init(this, j, (j + spriteOffset) % 6);
 			Position(j);
 		}
 		star.ToStart();
@@ -100,20 +99,19 @@ public class CircleSet : MonoBehaviour
 	public void Init7(int circles_, bool prize_)
 	{
 		cnum = circles_;
-		int num = UnityEngine.Random.Range(0, 6);
+		int spriteOffset = UnityEngine.Random.Range(0, 6);
 		for (int i = 0; i < 7; i++)
 		{
 			if (cir[i] != null)
 			{
-				UnityEngine.Object.Destroy(cir[i].gameObject);
+				Destroy(cir[i].gameObject);
 			}
 		}
 		for (int j = 0; j < cnum; j++)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(oCircle);
-			cir[j] = gameObject.GetComponent<CircleMy>();
-			// E.g. level7 0, j 2, num 5 gives 10 + 7 % 6 = 11.
-			cir[j].Init7(this, j, 10 * (g.level7 + 1) + (j + num) % 6);
+			cir[j] = Instantiate(oCircle).GetComponent<CircleMy>();
+			// E.g. level7 0, j 2, spriteOffset 5 gives 10 + 7 % 6 = 11.
+			cir[j].Init7(this, j, 10 * (g.level7 + 1) + (j + spriteOffset) % 6);
 			Position(j);
 		}
 		if (Sc_Play7.s.isShowPrise)
@@ -139,19 +137,19 @@ public class CircleSet : MonoBehaviour
 	{
 		float x = 0f;
 		float y = 0f;
-		bool flag = true;
+		bool tooClose = true;
 		// Draws random points until one lies at least sqrt(dist2) from every bubble.
-		while (flag)
+		while (tooClose)
 		{
-			x = UnityEngine.Random.Range(0f - g.sq.x, g.sq.x);
-			y = UnityEngine.Random.Range(0f - g.sq.y, g.sq.y);
-			flag = false;
+			x = UnityEngine.Random.Range(-g.sq.x, g.sq.x);
+			y = UnityEngine.Random.Range(-g.sq.y, g.sq.y);
+			tooClose = false;
 			for (int i = 0; i < cnum; i++)
 			{
 				Vector2 vector = new Vector2(x - cir[i].transform.localPosition.x, y - cir[i].transform.localPosition.y);
 				if (vector.sqrMagnitude < g.dist2)
 				{
-					flag = true;
+					tooClose = true;
 					break;
 				}
 			}
@@ -163,21 +161,21 @@ public class CircleSet : MonoBehaviour
 	{
 		float x = 0f;
 		float y = 0f;
-		bool flag = true;
+		bool tooClose = true;
 		// worldPositionStays false keeps the prefab's local values under this parent.
-		cir[i_].transform.SetParent(base.transform, false);
-		while (flag)
+		cir[i_].transform.SetParent(transform, false);
+		while (tooClose)
 		{
-			x = UnityEngine.Random.Range(0f - g.sq.x, g.sq.x);
-			y = UnityEngine.Random.Range(0f - g.sq.y, g.sq.y);
-			flag = false;
+			x = UnityEngine.Random.Range(-g.sq.x, g.sq.x);
+			y = UnityEngine.Random.Range(-g.sq.y, g.sq.y);
+			tooClose = false;
 			// Checks only bubbles placed earlier, so each new one keeps clear of those before it.
 			for (int j = 0; j < i_; j++)
 			{
 				Vector2 vector = new Vector2(x - cir[j].transform.localPosition.x, y - cir[j].transform.localPosition.y);
 				if (vector.sqrMagnitude < g.dist2)
 				{
-					flag = true;
+					tooClose = true;
 					break;
 				}
 			}
@@ -221,10 +219,10 @@ public class CircleSet : MonoBehaviour
 	public void ToGuess7Invisible(bool invisible_)
 	{
 		// When invisible_ is set, exactly one random bubble is hidden completely.
-		int num = UnityEngine.Random.Range(0, cnum);
+		int hidden = UnityEngine.Random.Range(0, cnum);
 		for (int i = 0; i < cnum; i++)
 		{
-			cir[i].PushOn7(i == num && invisible_);
+			cir[i].PushOn7(i == hidden && invisible_);
 		}
 		if (prize)
 		{
@@ -303,12 +301,12 @@ public class CircleSet : MonoBehaviour
 	{
 		// Draws from cnum - 1 values and skips the last pick, so the star never repeats a bubble;
 		// e.g. cnum 4 and last 1 give 0, 2 or 3. Needs cnum of 2 or more.
-		int num = UnityEngine.Random.Range(0, cnum - 1);
-		if (num >= lastStarCir)
+		int next = UnityEngine.Random.Range(0, cnum - 1);
+		if (next >= lastStarCir)
 		{
-			num++;
+			next++;
 		}
-		lastStarCir = num;
-		return cir[num].transform.localPosition;
+		lastStarCir = next;
+		return cir[next].transform.localPosition;
 	}
 }

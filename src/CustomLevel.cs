@@ -58,14 +58,14 @@ public class CustomLevel : MonoBehaviour
 		// moves 3 to 5 into 2 to 4.
 		for (int i = levelId; i < DataStorage.GetCustomLevelId(g.setId); i++)
 		{
-			int num = i + 1;
-			DataStorage.SetIsCustomLevelDouble(i, DataStorage.GetIsCustomLevelDouble(num, g.setId), g.setId);
-			DataStorage.SetCustomLevelBubbles(i, g.setId, DataStorage.GetCustomLevelBubbles(num, g.setId));
-			DataStorage.SetCustomLevelRemTime(i, g.setId, DataStorage.GetCustomLevelRemTime(num, g.setId));
-			DataStorage.SetCustomLevelTapTime(i, g.setId, DataStorage.GetCustomLevelTapTime(num, g.setId));
-			DataStorage.SetCustomLevelDoubleBubbles(i, g.setId, DataStorage.GetCustomLevelDoubleBubbles(num, g.setId));
-			DataStorage.SetCustomLevelDoubleRemTime(i, g.setId, DataStorage.GetCustomLevelDoubleRemTime(num, g.setId));
-			DataStorage.SetCustomLevelDoubleTapTime(i, g.setId, DataStorage.GetCustomLevelDoubleTapTime(num, g.setId));
+			int next = i + 1;
+			DataStorage.SetIsCustomLevelDouble(i, DataStorage.GetIsCustomLevelDouble(next, g.setId), g.setId);
+			DataStorage.SetCustomLevelBubbles(i, g.setId, DataStorage.GetCustomLevelBubbles(next, g.setId));
+			DataStorage.SetCustomLevelRemTime(i, g.setId, DataStorage.GetCustomLevelRemTime(next, g.setId));
+			DataStorage.SetCustomLevelTapTime(i, g.setId, DataStorage.GetCustomLevelTapTime(next, g.setId));
+			DataStorage.SetCustomLevelDoubleBubbles(i, g.setId, DataStorage.GetCustomLevelDoubleBubbles(next, g.setId));
+			DataStorage.SetCustomLevelDoubleRemTime(i, g.setId, DataStorage.GetCustomLevelDoubleRemTime(next, g.setId));
+			DataStorage.SetCustomLevelDoubleTapTime(i, g.setId, DataStorage.GetCustomLevelDoubleTapTime(next, g.setId));
 		}
 		// The last slot, now a duplicate, gets 0 bubbles; the count drops by one, and the list is
 		// rebuilt from storage.

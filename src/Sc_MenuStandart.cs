@@ -68,24 +68,24 @@ public class Sc_MenuStandart : MonoBehaviour
 	/// </summary>
 	void SetShitftCount()
 	{
-		int lll = DataStorage.GetUnlockedLastLevel();
-		if (lll <= 24)
+		int lastLevel = DataStorage.GetUnlockedLastLevel();
+		if (lastLevel <= 24)
 		{
 			shiftCount = 0;
 		}
-		else if (lll <= 48)
+		else if (lastLevel <= 48)
 		{
 			shiftCount = 1;
 		}
-		else if (lll <= 72)
+		else if (lastLevel <= 72)
 		{
 			shiftCount = 2;
 		}
-		else if (lll <= 96)
+		else if (lastLevel <= 96)
 		{
 			shiftCount = 3;
 		}
-		else if (lll <= 100)
+		else if (lastLevel <= 100)
 		{
 			shiftCount = 4;
 		}
