@@ -266,7 +266,7 @@ public class CircleSet : MonoBehaviour
 		case 1:
 			if (counting)
 			{
-				a.s.Play((SOUNDS)(4 + g.level7));
+				a.s.Play(SOUNDS.bublev1 + g.level7);
 				if (count == n_)
 				{
 					count++;

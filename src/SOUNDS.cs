@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// last must stay final: its value (12) is the sound count that a.cs loops to, and a.cs arrays hold
-/// exactly 12 entries.
+/// last must stay final: its value (12) is the sound count that a.cs loops to and sizes its arrays
+/// with.
 /// </summary>
 public enum SOUNDS {
 		click,

@@ -7,15 +7,15 @@ using UnityEngine;
 public class a : MonoBehaviour {
 
 	public static a s;
-	public AudioSource[] src=new AudioSource[12];
-	public AudioClip[] clips=new AudioClip[12];
+	public AudioSource[] src=new AudioSource[(int)SOUNDS.last];
+	public AudioClip[] clips=new AudioClip[(int)SOUNDS.last];
 	public int OnS;
 	public int OnM;
 	public float volumeM = 1f;
 	public float volumeS = 1f;
-	public float[] volumeNom=new float[12];
-	public float[] volumeCur=new float[12];
-	public bool[] isMusic=new bool[12];
+	public float[] volumeNom=new float[(int)SOUNDS.last];
+	public float[] volumeCur=new float[(int)SOUNDS.last];
+	public bool[] isMusic=new bool[(int)SOUNDS.last];
     string musicKey = "music";
     string soundKey = "sound";
 
